@@ -51,6 +51,7 @@ namespace ModeloDinamicoCarga
 			// 
 			this.mnAreaTransferencia.Index = 0;
 			this.mnAreaTransferencia.Text = "Enviar figura para Area de Transferencia";
+			this.mnAreaTransferencia.Click += new System.EventHandler(this.mnAreaTransferencia_Click);
 			// 
 			// panel1
 			// 
@@ -59,6 +60,7 @@ namespace ModeloDinamicoCarga
 				| System.Windows.Forms.AnchorStyles.Right);
 			this.panel1.BackColor = System.Drawing.Color.Transparent;
 			this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.panel1.ContextMenu = this.ctmenu;
 			this.panel1.Location = new System.Drawing.Point(0, 0);
 			this.panel1.Name = "panel1";
 			this.panel1.Size = new System.Drawing.Size(201, 201);
@@ -218,6 +220,12 @@ namespace ModeloDinamicoCarga
 		{
 			if(myvetor!=null)
 				this.PlotGrafico2D(myvetor);
+		}
+
+		private void mnAreaTransferencia_Click(object sender, EventArgs e)
+		{
+			if(this.panel1.BackgroundImage!=null)
+				Clipboard.SetImage(this.panel1.BackgroundImage);
 		}
 	}
 }

@@ -75,5 +75,18 @@ namespace ModeloDinamicoCarga
 			Assert.NotEqual(antes.Size,depois.Size);
 			Assert.InRange(Topo(depois,Color.Blue),0,2);
 		}
+
+		[Fact]
+		public void MenuEnviaAFiguraParaAAreaDeTransferencia()
+		{
+			G2D g=new G2D();
+			MenuItem item=g.Controls[0].ContextMenu.MenuItems[0];
+			Clipboard.SetText("texto");
+			item.PerformClick();
+			Assert.Equal("texto",Clipboard.GetText());
+			g.PlotGrafico2D(A);
+			item.PerformClick();
+			Assert.True(Clipboard.ContainsImage());
+		}
 	}
 }
