@@ -93,13 +93,14 @@ namespace ModeloDinamicoCarga
 			double dy=(panel1.Height)/5f;
 			double dyy=(this.ymax-this.ymin)/5;
 			SolidBrush b=new SolidBrush(Color.DarkGray);
+			Font f=new Font("arial",8);
 			for(int i=0;i<=5;i++)
 			{
 				double yy=this.ymin+i*dyy;
 				G.DrawLine(p,0,(float)(i*dy),this.panel1.Width,(float)(i*dy));
 				// The grid lines are drawn from the top while the labels count up from the bottom,
 				// so label i sits at the line for 5-i.
-				G.DrawString(yy.ToString("0.00"),new Font("arial",8),b,new PointF(0,(float)(panel1.Height-i*dy)));
+				G.DrawString(yy.ToString("0.00"),f,b,new PointF(0,(float)(panel1.Height-i*dy)));
 			}
 			if(pu)
 			{
@@ -110,7 +111,7 @@ namespace ModeloDinamicoCarga
 				{
 					double xx=i*dxx;
 					G.DrawLine(p,(float)(i*dx),0,(float) (i*dx),this.panel1.Height);
-					G.DrawString(xx.ToString("0.00"),new Font("arial",8),b,new PointF((float)(i*dx-28),panel1.Height-18));
+					G.DrawString(xx.ToString("0.00"),f,b,new PointF((float)(i*dx-28),panel1.Height-18));
 				}
 			}
 			else
@@ -120,9 +121,11 @@ namespace ModeloDinamicoCarga
 				{
 					double xx=this.xmin+i*dxx;
 					G.DrawLine(p,(float)(i*dx),0,(float) (i*dx),this.panel1.Height);
-					G.DrawString(xx.ToString("0.00"),new Font("arial",8),b,new PointF((float)(i*dx-30),panel1.Height-18));
+					G.DrawString(xx.ToString("0.00"),f,b,new PointF((float)(i*dx-30),panel1.Height-18));
 				}
 			}
+			f.Dispose();
+			b.Dispose();
 		}
 		/// <summary>
 		/// Plota o grafico 2D
@@ -158,12 +161,20 @@ namespace ModeloDinamicoCarga
 				ymin=Math.Min(ymin,a);
 				ymax=Math.Max(ymax,b);
 			}
+			// A flat series has no range; widen it by one each way so the line sits mid-height.
+			if(ymax==ymin)
+			{
+				ymax+=1;
+				ymin-=1;
+			}
 		
 			////	Draw the grid
+			p.Dispose();
 			p=new Pen(Color.LightGray,0.5f);
 			plotgrid(ref G,p);
 		
 			////	Draw the first series
+			p.Dispose();
 			p=new Pen(Color.Blue,2);
 			for(int I=1;I<Vetor[0].Length;I++)
 			{
@@ -173,6 +184,7 @@ namespace ModeloDinamicoCarga
 			}
 			if(Vetor.Length>1)
 			{
+				p.Dispose();
 				p=new Pen(Color.Red,1.5f);
 				for(int I=1;I<Vetor[1].Length;I++)
 				{
@@ -204,7 +216,7 @@ namespace ModeloDinamicoCarga
 		}
 		private double VgY(double y) 
 		{
-			// If every value is equal, ymax-ymin is zero and the division gives infinity or NaN.
+			// PlotGrafico2D widens a flat range, so ymax-ymin is never zero here.
 			return (double)(dy*(1-(y/(ymax-ymin))));
 		}
 

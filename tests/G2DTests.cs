@@ -33,6 +33,10 @@ namespace ModeloDinamicoCarga
 			Assert.Equal(g.Controls[0].Size,b.Size);
 			Assert.InRange(Topo(b,Color.Blue),0,2);
 			Assert.Equal(-1,Topo(b,Color.Red));
+			// A flat series is drawn across the middle.
+			g.PlotGrafico2D(new double[]{2,2,2,2});
+			b=Figura(g);
+			Assert.InRange(Topo(b,Color.Blue),b.Height*0.4,b.Height*0.6);
 		}
 
 		[Fact]
