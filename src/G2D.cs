@@ -205,19 +205,19 @@ namespace ModeloDinamicoCarga
 			max=Double.MinValue;
 			for(int I=0;I<Val.Length;I++)
 			{
-				min= Val[I]<(min)? Val[I]:min;
+				min= Val[I]<min? Val[I]:min;
 				max= Val[I]>max? Val[I]:max;
 			}
 
 		}
 		private double VgX(double x) 
 		{
-			return (double)((x/(xmax-xmin))*dx);
+			return (x/(xmax-xmin))*dx;
 		}
 		private double VgY(double y) 
 		{
 			// PlotGrafico2D widens a flat range, so ymax-ymin is never zero here.
-			return (double)(dy*(1-(y/(ymax-ymin))));
+			return dy*(1-(y/(ymax-ymin)));
 		}
 
 		private void LimparGrafico(ref Graphics mG)
