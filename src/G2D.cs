@@ -147,8 +147,8 @@ namespace ModeloDinamicoCarga
 			ymax=0;
 			ymin=0;
 			dx=panel1.Width;
-			// The 2% margin keeps the top of the curve off the panel edge; VgY maps ymax to
-			// 0.02*Height and ymin to the full drawable height.
+			// The 2% margin keeps the bottom of the curve off the panel edge; VgY maps ymax to
+			// the top edge and ymin to the full drawable height, 0.98*Height.
 			dy=panel1.Height-panel1.Height*0.02;
 		
 			// The y range covers both series, so both lines share one vertical scale.
